@@ -27,4 +27,46 @@ public class GameTests {
 		Assert.True(Application.quit);
 		Assert.Null(Application.level);
 	}
+
+	[Fact]
+	public void StageStart () {
+		Program.Stage();
+		Assert.Equal("0", Application.level);
+		new GameObject("GameManager").AddComponent<WelsabexSceneMapping>();
+		Engine.Frame();
+		Application.LoadLevel("Stage01");
+		Screen.showCursor = true;
+		var stage = Program.Stage();
+		Assert.Equal("Stage01", Application.level);
+		Assert.Same(GameObject.Find("StartPoint"), stage.startPoint);
+		Assert.False(Screen.showCursor);
+	}
+
+	[Fact]
+	public void HealthBar () {
+		var stage = Program.Stage();
+		stage.SetHealthBarValue(3);
+		Assert.Equal(3, stage.healthBar.GetComponent<EnergyBar>().valueCurrent);
+	}
+
+	[Fact]
+	public void GameOver () {
+		new GameObject("GameManager").AddComponent<WelsabexSceneMapping>();
+		var stage = Program.Stage();
+		SoundManager.PlaySFX(stage.gameObject, null);
+		stage.GameOver();
+		Assert.DoesNotContain(SoundManager.playing, p => p.Value == null);
+		Assert.Contains(SoundManager.playing, p => p.Key == stage.gameObject && p.Value == stage.gameOverSound);
+		Engine.Run(9.5f);
+		Assert.Equal(new Rect(272, 236, 256, 128), GUI.drawn);
+		Assert.Null(Application.level);
+		Engine.Run(1);
+		Assert.Equal("0", Application.level);
+	}
+
+	[Fact]
+	public void Win () {
+		Program.Stage().WinGame();
+		Assert.Equal("Ending", Application.level);
+	}
 }
