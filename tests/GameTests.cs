@@ -7,6 +7,12 @@ public class GameTests {
 		Engine.Reset();
 	}
 
+	// The enemy's own script.
+	class Damage : MonoBehaviour {
+		public int damage;
+		void ApplyDamage (int amount) { damage += amount; }
+	}
+
 	[Fact]
 	public void KeyboardSelection () {
 		Program.Menu();
@@ -68,5 +74,49 @@ public class GameTests {
 	public void Win () {
 		Program.Stage().WinGame();
 		Assert.Equal("Ending", Application.level);
+	}
+
+	[Fact]
+	public void BulletHitByCollision () {
+		var bullet = Program.Shot();
+		var enemy = Program.Enemy().AddComponent<Damage>();
+		bullet.transform.position = new Vector3(1, 0, 0);
+		bullet.gameObject.SendMessage("OnCollisionEnter2D", new Collision2D { gameObject = enemy.gameObject });
+		Engine.Frame();
+		Assert.Equal(new Vector2(10, 50), enemy.rigidbody2D.force);
+		Assert.Equal(1, enemy.damage);
+		Assert.Contains(SoundManager.playing, p => p.Value == bullet.appleSound);
+		Assert.Equal(1, GameObject.Find("HitEmitter(Clone)").transform.position.x);
+		Assert.Null(GameObject.Find("Bullet"));
+	}
+
+	[Fact]
+	public void BulletHitByTrigger () {
+		var bullet = Program.Shot();
+		bullet.gameObject.SendMessage("OnTriggerEnter2D", bullet.gameObject.AddComponent<Collider2D>());
+		Engine.Frame();
+		Assert.NotNull(GameObject.Find("Bullet"));
+		var enemy = Program.Enemy().AddComponent<Damage>();
+		bullet.gameObject.SendMessage("OnTriggerEnter2D", enemy.gameObject.AddComponent<Collider2D>());
+		Engine.Frame();
+		Assert.Equal(1, enemy.damage);
+		Assert.Null(GameObject.Find("Bullet"));
+	}
+
+	[Fact]
+	public void BulletShootAndLifeTime () {
+		var bullet = Program.Shot();
+		bullet.Shoot(-1);
+		Assert.Equal(new Vector2(-200, 50), bullet.rigidbody2D.force);
+		Engine.Run(1.9f);
+		Assert.NotNull(GameObject.Find("Bullet"));
+		Engine.Run(0.3f);
+		Assert.Null(GameObject.Find("Bullet"));
+	}
+
+	[Fact]
+	public void RestartTrigger () {
+		new GameObject("Restart").AddComponent<StartSceneDetection>().gameObject.SendMessage("OnTriggerEnter2D", new Collider2D());
+		Assert.Equal("Stage01", Application.level);
 	}
 }
