@@ -25,9 +25,9 @@ public class Bullet : MonoBehaviour {
 
 	void OnCollisionEnter2D(Collision2D coll) {
 		if (coll.gameObject.tag == "KillableEnemy"){
-			// Points from the enemy toward the bullet, lifted five units upward, so the hit knocks
+			// Points from the bullet toward the enemy, lifted five units upward, so the hit knocks
 			// the enemy back and up.
-			Vector3 enemyDirectionShoot = transform.position - coll.gameObject.transform.position + Vector3.up*5f;
+			Vector3 enemyDirectionShoot = coll.gameObject.transform.position - transform.position + Vector3.up*5f;
 			coll.gameObject.rigidbody2D.AddForce(enemyDirectionShoot*10);
 			coll.gameObject.SendMessage("ApplyDamage", 1);
 			if(appleSound){

@@ -83,7 +83,7 @@ public class GameTests {
 		bullet.transform.position = new Vector3(1, 0, 0);
 		bullet.gameObject.SendMessage("OnCollisionEnter2D", new Collision2D { gameObject = enemy.gameObject });
 		Engine.Frame();
-		Assert.Equal(new Vector2(10, 50), enemy.rigidbody2D.force);
+		Assert.Equal(new Vector2(-10, 50), enemy.rigidbody2D.force);
 		Assert.Equal(1, enemy.damage);
 		Assert.Contains(SoundManager.playing, p => p.Value == bullet.appleSound);
 		Assert.Equal(1, GameObject.Find("HitEmitter(Clone)").transform.position.x);
