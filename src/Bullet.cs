@@ -33,7 +33,6 @@ public class Bullet : MonoBehaviour {
 			if(appleSound){
 				SoundManager.PlaySFX(appleSound);
 			}
-			Vector3 position = new Vector3(transform.position.x,transform.position.y,-10);
 			Instantiate(hitEmitter,transform.position, transform.rotation);
 			Destroy(gameObject);
 		}
